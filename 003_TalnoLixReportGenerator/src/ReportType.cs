@@ -1,0 +1,12 @@
+namespace TalnoLix.ReportGenerator
+{
+    /// <summary>
+    /// Report output format; None is the default zero value.
+    /// </summary>
+    public enum ReportType
+    {
+        None = 0,
+        Html = 1,
+        Xml = 2,
+    }
+}
