@@ -41,7 +41,7 @@ namespace TalnoLix
             // this call also counts the run against the license.
             CheckForLatestConfiguration(license);
             //run TalnoLix scan
-            oReportXml.GenerateReport(SystemTask.StartAll, 0);
+            oReportXml.GenerateReport(SystemTask.All, 0);
         }
 
         void report_ReportCreated(object sender, ReportCreatedEventArgs e)

@@ -8,5 +8,6 @@ namespace TalnoLix.ReportGenerator
         None = 0,
         Html = 1,
         Xml = 2,
+        Archived = 3,
     }
 }
