@@ -80,9 +80,8 @@ namespace Itcheck
                     inParams["EventType"] = 100;
 
                     ManagementBaseObject outParams = mc.InvokeMethod("CreateRestorePoint", inParams, null);
-                    // Concatenating the out-parameters object appends its string form, not the
-                    // ReturnValue field.
-                    results.Add("dataResult:" + outParams);
+                    // The result is CreateRestorePoint's ReturnValue, 0 on success.
+                    results.Add("dataResult:" + outParams["ReturnValue"]);
                     Console.Write(jsonSerialiser.Serialize(results));
 
                 }

@@ -1,0 +1,8 @@
+namespace BrinoTia.SystemLayer
+{
+    public class AntivirusProduct
+    {
+        public string Name { get; set; }
+        public bool IsActive { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace BrinoTia.SystemLayer
+{
+    public class TemporaryFileInfo
+    {
+        public int FileCount { get; set; }
+        public float TotalSizeInMB { get; set; }
+    }
+}
