@@ -1,7 +1,7 @@
 namespace TalnoLix.ReportGenerator
 {
     /// <summary>
-    /// Report output format; None is the default zero value.
+    /// Report output format, or Archived for the saved reports; None is the default zero value.
     /// </summary>
     public enum ReportType
     {
