@@ -61,27 +61,22 @@ namespace BrinoTia.SystemLayer
         public List<FileInfo> GetTempFileList()
         {
             List<FileInfo> files = new List<FileInfo>();
-            DirectoryInfo tempFolder = new DirectoryInfo(Path.GetTempPath());
-            files.AddRange(tempFolder.GetFiles());
-            foreach (DirectoryInfo folder in tempFolder.GetDirectories())
-            {
-                AddFiles(folder, files);
-            }
+            AddFiles(new DirectoryInfo(Path.GetTempPath()), files);
             return files;
         }
 
         private static void AddFiles(DirectoryInfo folder, List<FileInfo> files)
         {
-            try
+            files.AddRange(folder.GetFiles());
+            foreach (DirectoryInfo subfolder in folder.GetDirectories())
             {
-                files.AddRange(folder.GetFiles());
-                foreach (DirectoryInfo subfolder in folder.GetDirectories())
+                try
                 {
                     AddFiles(subfolder, files);
                 }
+                catch (UnauthorizedAccessException) { }
+                catch (IOException) { }
             }
-            catch (UnauthorizedAccessException) { }
-            catch (IOException) { }
         }
 
         /// <summary>
