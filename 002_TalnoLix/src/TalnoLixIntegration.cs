@@ -184,7 +184,15 @@ namespace TalnoLix
             {
                 if (sClient != null)
                 {
-                    sClient.Close();
+                    // A faulted channel cannot be closed, only aborted.
+                    if (sClient.State == CommunicationState.Faulted)
+                    {
+                        sClient.Abort();
+                    }
+                    else
+                    {
+                        sClient.Close();
+                    }
                 }
             }
         }
