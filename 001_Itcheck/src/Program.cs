@@ -87,7 +87,7 @@ namespace Itcheck
                 }
                 
             } catch(Exception e) {
-
+                Console.Error.Write(e.Message);
             }
         }
 
@@ -134,7 +134,7 @@ namespace Itcheck
             }
             catch (Exception e)
             {
-
+                Console.Error.Write(e.Message);
             }
         }
 
