@@ -38,7 +38,7 @@ namespace Itcheck
                         getSecurityInfo();
                         break;
                     case 3:
-                        getTemporalFilesInfo();
+                        getTemporaryFilesInfo();
                         break;
                     case 4:
                         getStartupProgramsInfo();
@@ -47,7 +47,7 @@ namespace Itcheck
                         getHardDiskInfo();
                         break;
                     case 6:
-                        getVirtualMemomryInfo();
+                        getVirtualMemoryInfo();
                         break;
                 }
             }
@@ -109,7 +109,7 @@ namespace Itcheck
             }
         }
 
-        private static void getTemporalFilesInfo()
+        private static void getTemporaryFilesInfo()
         {
             try
             {
@@ -150,7 +150,7 @@ namespace Itcheck
             Console.Write(jsonSerialiser.Serialize(hardDiskInfo));
         }
 
-        private static void getVirtualMemomryInfo()
+        private static void getVirtualMemoryInfo()
         {
             List<string> memory = new List<string>();
             bool virtualMemoryAuto = winBrinoTiaManager.CheckVirtualMemoryStatus();
