@@ -113,7 +113,6 @@ namespace Itcheck
         {
             try
             {
-                TemporaryFileInfo tempFile = new TemporaryFileInfo();
                 tempFiles = winBrinoTiaManager.GetTempFileList();
                 List<float> windowsTemporaryFilesList = new List<float>();
                 // The JSON array is always two numbers: the file count, then the total size in MB.
