@@ -18,17 +18,17 @@ namespace TalnoLix
         public event TalnoLixReportCrashedDlg TalnoLixReportCrashed;
         public event TalnoLixTaskProgressEventDlg TalnoLixReportProgressUpdated;
 
-        private TalnoLix.ReportGenerator.Report oReportXml = null;
+        private TalnoLix.ReportGenerator.Report report = null;
 
         public void Instantiate()
         {
             // Creates the report generator once and hooks its events once, so repeated calls
             // neither lose the instance nor add duplicate handlers.
-            if (oReportXml == null)
+            if (report == null)
             {
-                oReportXml = new TalnoLix.ReportGenerator.Report("TalnoLixSuite");
-                oReportXml.ReportCreated += new EventHandler<ReportCreatedEventArgs>(report_ReportCreated);
-                oReportXml.TaskProgressEvent += new EventHandler<TaskProgressEventAgrs>(report_TaskProgressEvent);
+                report = new TalnoLix.ReportGenerator.Report("TalnoLixSuite");
+                report.ReportCreated += new EventHandler<ReportCreatedEventArgs>(report_ReportCreated);
+                report.TaskProgressEvent += new EventHandler<TaskProgressEventAgrs>(report_TaskProgressEvent);
             }
         }
         /// <summary>
@@ -41,7 +41,7 @@ namespace TalnoLix
             // this call also counts the run against the license.
             CheckForLatestConfiguration(license);
             //run TalnoLix scan
-            oReportXml.GenerateReport(SystemTask.All, 0);
+            report.GenerateReport(SystemTask.All, 0);
         }
 
         void report_ReportCreated(object sender, ReportCreatedEventArgs e)
@@ -106,7 +106,7 @@ namespace TalnoLix
         public String GetReports(int numReports, bool deleteOldest)
         {
             Instantiate();
-            List<ReportInfo> lst = oReportXml.GetArchiveReports(ReportType.Archived);
+            List<ReportInfo> lst = report.GetArchiveReports(ReportType.Archived);
 
             string config = "[";
 
