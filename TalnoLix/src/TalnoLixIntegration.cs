@@ -108,7 +108,7 @@ namespace TalnoLix
             Instantiate();
             List<ReportInfo> lst = report.GetArchiveReports(ReportType.Archived);
 
-            string config = "[";
+            string json = "[";
 
             int i = 0;
             // Iterates newest-first, assuming the archive list is oldest-first: the first
@@ -122,11 +122,11 @@ namespace TalnoLix
                     //create json report of reports which are up to date
                     if (i == 0)
                     {
-                        config = config + GetJsonReport(r.FileName, r.CreatedDate, (int)r.Status, r.FilePath);
+                        json = json + GetJsonReport(r.FileName, r.CreatedDate, (int)r.Status, r.FilePath);
                     }
                     else
                     {
-                        config = config + "," + GetJsonReport(r.FileName, r.CreatedDate, (int)r.Status, r.FilePath);
+                        json = json + "," + GetJsonReport(r.FileName, r.CreatedDate, (int)r.Status, r.FilePath);
                     }
                 }
                 //else delete the oldest report if deleteOldest config is true
@@ -152,8 +152,8 @@ namespace TalnoLix
                 i++;
             }
 
-            config = config + "]";
-            return config;
+            json = json + "]";
+            return json;
         }
 
         string GetJsonReport(String reportName, DateTime reportDate, int reportStatus, String reportPath)
