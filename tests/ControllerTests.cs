@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// TaskSelectionController's jobs, as a caller uses them.
+    /// TaskSelectionController's public calls, as a caller uses them.
     /// </summary>
     public class ControllerTests : SandboxTest
     {
