@@ -157,16 +157,12 @@ namespace BrinoTia.Controller
         /// <returns>Number of files deleted</returns>
         public int DeleteTemporaryFiles()
         {
-           int noOfFilesDeleted = 0;
-
             // Uses a new task object with its own manager and does not depend on any earlier
             // ExecuteSelectedTask run.
             CheckTempFileTask tempTask = new CheckTempFileTask();
             tempTask.BrinoTiaManager = GetSystemTestManager(BrinoTiaUtil.OS_VERSION);
 
-            noOfFilesDeleted = tempTask.DeleteTemporaryFiles();
-
-            return noOfFilesDeleted;
+            return tempTask.DeleteTemporaryFiles();
         }
 
         /// <summary>
