@@ -99,10 +99,9 @@ namespace Itcheck
 
         private static void getSecurityInfo()
         {
-            bool result = winBrinoTiaManager.CheckAntivirusInstallation();
             // When no antivirus is found nothing is written, so empty output means "none
             // installed".
-            if(result)
+            if(winBrinoTiaManager.CheckAntivirusInstallation())
             {
                 antivirusProducts = winBrinoTiaManager.GetAllAntivirusProducts();
                 Console.Write(jsonSerialiser.Serialize(antivirusProducts));
